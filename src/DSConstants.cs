@@ -1,0 +1,7 @@
+namespace DSWebAppFramework.Common
+{
+    public class DSConstants
+    {
+        public const string SchemeName = "dswebapp";
+    }
+}

@@ -1,0 +1,8 @@
+namespace DSWebAppFramework.Common
+{
+    public interface IDSFunctionalComponentCollection
+    {
+        void RegisterFunctionalComponent(DSFunctionalComponent component);
+        void RemoveFunctionalComponent(DSFunctionalComponent component);
+    }
+}

@@ -1,0 +1,8 @@
+namespace DSWebAppFramework.Common
+{
+    public enum Platform {
+        Windows,
+        OSX,
+        WindowsStore
+    }
+}

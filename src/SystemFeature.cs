@@ -1,0 +1,7 @@
+namespace DSWebAppFramework.Common
+{
+    public enum SystemFeature { 
+        Browser,
+        Calculator
+    }
+}

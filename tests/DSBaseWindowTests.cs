@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using DSWebAppFramework.Common;
 using Newtonsoft.Json.Linq;
 using Xunit;
 

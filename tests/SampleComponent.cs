@@ -1,4 +1,3 @@
-using DSWebAppFramework.Common;
 
 namespace DSWebAppFramework.Common.Tests
 {

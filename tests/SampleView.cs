@@ -1,5 +1,4 @@
 using System.Globalization;
-using DSWebAppFramework.Common;
 
 namespace DSWebAppFramework.Common.Tests
 {

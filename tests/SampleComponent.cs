@@ -1,4 +1,3 @@
-
 namespace DSWebAppFramework.Common.Tests
 {
     public class SampleComponent : DSFunctionalComponent

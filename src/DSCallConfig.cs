@@ -66,7 +66,7 @@ namespace DSWebAppFramework.Common
 
         public DSCallConfig AddParam(string name, double value)
         { 
-            return this.AddParamGeneric(name, (float)value);
+            return this.AddParamGeneric(name, value);
         }
 
         public DSCallConfig AddParam(string name, float value)
@@ -192,7 +192,7 @@ namespace DSWebAppFramework.Common
             {
                 res = (bool)value ? "true" : "false";
             }
-            else if (value is float)
+            else if (value is float || value is double)
             {
                 res = JavaScriptRoutines.JsonEscapeString(value.ToString().Replace(",", "."));
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DSWebAppFramework.Common
 {
@@ -22,7 +23,10 @@ namespace DSWebAppFramework.Common
 
         public void Remove(DSView view)
         {
-            this.views.Pop();
+            List<DSView> remaining = this.views.ToList();
+            remaining.Remove(view);
+            remaining.Reverse();
+            this.views = new Stack<DSView>(remaining);
         }
 
         public DSView Current

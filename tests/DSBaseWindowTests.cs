@@ -62,10 +62,10 @@ namespace DSWebAppFramework.Common.Tests
             try
             {
                 DSCallConfig.SetMethod("update").AddParam("text", "say \"hi\"\n\\").AddParam("yes", true).AddParam("no", false)
-                            .AddParam("ratio", 2.5f).AddParam("count", 3).Run(this.view);
+                            .AddParam("ratio", 2.5f).AddParam("count", 3).AddParam("precise", 0.123456789).Run(this.view);
                 DSCallConfig call = Assert.Single(this.implementer.Calls);
                 Assert.Equal("update", call.MethodName);
-                Assert.Equal(JObject.Parse("{\"text\":\"say \\\"hi\\\"\\n\\\\\",\"yes\":true,\"no\":false,\"ratio\":2.5,\"count\":3}"), JObject.Parse(call.ToJson()), JToken.EqualityComparer);
+                Assert.Equal(JObject.Parse("{\"text\":\"say \\\"hi\\\"\\n\\\\\",\"yes\":true,\"no\":false,\"ratio\":2.5,\"count\":3,\"precise\":0.123456789}"), JObject.Parse(call.ToJson()), JToken.EqualityComparer);
             }
             finally
             {
@@ -95,6 +95,14 @@ namespace DSWebAppFramework.Common.Tests
             Assert.Equal(new object[] { Html, "SampleView" }, calls[0].MethodParams.Values);
             Assert.Equal(new object[] { modal.UniqueId, "Title", Html, "SampleView", 300, 200 }, calls[1].MethodParams.Values);
             Assert.Equal(new object[] { modal.UniqueId }, calls[2].MethodParams.Values);
+
+            other.ShowFullscreen();
+            modal.ShowModal(300, 200);
+            other.Close();
+            Assert.Same(modal, this.window.CurrentView);
+            modal.Close();
+            modal.Close();
+            Assert.Null(this.window.CurrentView);
         }
 
         [Fact]
